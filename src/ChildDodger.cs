@@ -34,7 +34,7 @@ public class ChildDodger : MonoBehaviour {
 				// Arrival takes distance / 4 seconds, e.g. centre to right (1.91) in about 0.48 s.
 				fracjourney = (fracjourney * 4);
 			}
-			transform.position = Vector3.Lerp(transform.position, posicion, fracjourney);//Mueve al hijo con un lerp
+			transform.position = Vector3.Lerp(transform.position, posicion, fracjourney * Time.timeScale);//Mueve al hijo con un lerp
 	}
 	
 	void Mover_Derecha(){

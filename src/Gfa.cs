@@ -32,7 +32,7 @@ public class Gfa : MonoBehaviour {
 				// s. Lerping from the current position each frame gives an ease-out.
 				fracjourney = (fracjourney * 4);
 			}
-			transform.position = Vector3.Lerp(transform.position, posicion, fracjourney);//Cambia la posicion de la transform hacia la posicion de la gfa
+			transform.position = Vector3.Lerp(transform.position, posicion, fracjourney * Time.timeScale);//Cambia la posicion de la transform hacia la posicion de la gfa
 	}
 	
 	void Acercarse(){

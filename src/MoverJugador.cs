@@ -34,7 +34,7 @@ public class MoverJugador : MonoBehaviour {
 				// 0.23 s.
 				fracjourney = (fracjourney * 8);
 			}
-			transform.position = Vector3.Lerp(transform.position, posicion, fracjourney);//Mueve al jugador con un lerp
+			transform.position = Vector3.Lerp(transform.position, posicion, fracjourney * Time.timeScale);//Mueve al jugador con un lerp
 	}
 	void NewPosition(){
 		

@@ -35,7 +35,7 @@ public class ObjectMover : MonoBehaviour
             fracjourney *= 8;
         }
 
-        GetComponent<Transform>().position = Vector3.Lerp(GetComponent<Transform>().position, posicion, fracjourney);
+        GetComponent<Transform>().position = Vector3.Lerp(GetComponent<Transform>().position, posicion, fracjourney * Time.timeScale);
     }
     public virtual void NewPosition()
     {

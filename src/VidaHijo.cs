@@ -79,6 +79,7 @@ public class VidaHijo : MonoBehaviour {
 			gfa.SendMessage("Acercarse");//Acerca a la gfa hacia donde se encuentran los amigos del hijo
 			flag2 = false;
 			ksa1.SendMessage("Cambiar_flag2");//Envía el mensaje para que las casas dejen de aparecer
+			ksa2.SendMessage("Cambiar_flag2");
 			// flag3 false together with flag2 false starts the two-second delay below.
 			flag3 = false;
 		}
@@ -104,6 +105,7 @@ public class VidaHijo : MonoBehaviour {
 			Hijo.SendMessage("Alejarse");//Envía un mensaje para que se aleje
 			contador.text= " 0";//Deja en 0 los segundos que se descontaron
 			SonEscaped.SetActive(true);//Activa el campo del video que aparece en la esquina superior derecha
+			ksa1.SendMessage("Cambiar_flag2");
 			ksa2.SendMessage("Cambiar_flag2");//Envía el mensaje para que las casas dejen de aparecer
 			flag = false;
 			flag2 = false;

@@ -32,7 +32,7 @@ public class gfa_acercandose : MonoBehaviour {
 				// distance t keeps its last value.
 				fracjourney = (fracjourney * 4);
 			}
-			transform.position = Vector3.Lerp(transform.position, posicion, fracjourney);//Mueve la posicion de la transform hacia la posicion destino
+			transform.position = Vector3.Lerp(transform.position, posicion, fracjourney * Time.timeScale);//Mueve la posicion de la transform hacia la posicion destino
 	}
 	void NewPosition(){
 		
