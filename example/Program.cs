@@ -72,7 +72,7 @@ public class Program
                 Input.Release(word[1]);
                 break;
             case "wait":
-                for (int i = (int)Math.Round(Number(word[1]) * 60); i > 0 && !Engine.Quitting; i--)
+                for (int i = (int)Math.Round(Number(word[1]) * 60); i > 0; i--)
                     Engine.Frame(1 / 60f);
                 break;
             case "look":

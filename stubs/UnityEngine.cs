@@ -283,14 +283,12 @@ namespace UnityEngine
 
     public class Camera : Component
     {
-        public float fieldOfView = 60;
-
         public static Camera main => Engine.Objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
-        // A pinhole camera looking along its own z axis.
+        // A pinhole camera looking along its own z axis, with Unity's default 60 degree field of view.
         public Ray ScreenPointToRay(Vector3 pos)
         {
-            var k = (float)Math.Tan(fieldOfView * Math.PI / 360) / (Screen.height / 2f);
+            var k = (float)Math.Tan(Math.PI / 6) / (Screen.height / 2f);
             var d = new Vector3((pos.x - Screen.width / 2f) * k, (pos.y - Screen.height / 2f) * k, 1);
             return new Ray(transform.position, transform.rotation * d);
         }
@@ -345,11 +343,10 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public float mass = 1;
         public Vector3 velocity;
 
-        // One 0.02 s step of Unity's default force mode.
-        public void AddForce(Vector3 force) => velocity = velocity + force * (0.02f / mass);
+        // One 0.02 s step of Unity's default force mode, on a mass of 1.
+        public void AddForce(Vector3 force) => velocity = velocity + force * 0.02f;
     }
 
     // Colliders are spheres here.
