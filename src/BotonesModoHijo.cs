@@ -45,6 +45,7 @@ public class BotonesModoHijo : MonoBehaviour
     }
     public virtual void TryAgain()
     {
+        Time.timeScale = (float)1;
         // Stop also silences earlier PlayOneShot clips on this source, so only the new clip plays.
         Audio.Stop();
         Audio.PlayOneShot(Chancla);
@@ -52,6 +53,7 @@ public class BotonesModoHijo : MonoBehaviour
     }
     public virtual void BackMenu()
     {
+        Time.timeScale = (float)1;
         LoadingButton.SetActive(true);
         Audio.Stop();
         Audio.PlayOneShot(Chancla);

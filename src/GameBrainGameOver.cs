@@ -30,11 +30,13 @@ public class GameBrainGameOver : MonoBehaviour {
 		
 	}
 	void BackMenu(){
+		Time.timeScale = 1;
 		LoadingButton.SetActive(true);
 		SceneManager.LoadScene("Menu");//cambia de escena
 		
 	}
 	void TryAgainMomMode(){
+		Time.timeScale = 1;
 		SceneManager.LoadScene("Modo_gfa");//cambia de escena
 
 	}

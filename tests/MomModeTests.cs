@@ -92,7 +92,7 @@ public class MomModeTests
         Assert.Equal(-1, When(output, "contador reads \"Time: 27\""));
         Assert.Single(Events(output), e => e.line.Contains("spawned"));
 
-        output = Play(paused + "click PlayButton\nwait 30\nclick TryAgain\nwait 31\nclick BackMenu\n");
+        output = Play(paused + "click PlayButton\nwait 30\nclick PauseButton\nclick TryAgain\nwait 31\nclick BackMenu\n");
         Assert.True(When(output, "PlayButton hidden", 2) > 2);
         var again = When(output, "scene Modo_gfa loaded", 30);
         Assert.True(again > 30);

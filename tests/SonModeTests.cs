@@ -91,7 +91,7 @@ public class SonModeTests
         Assert.True(events.IndexOf("Contador reads \"Time: 28\"") > events.IndexOf("PlayButton hidden"));
         Assert.Equal(new[] { "hijo at (4.12, 0.00, 6.58)", "hijo at (5.61, 0.00, 6.58)" }, Seen(output, "hijo"));
 
-        output = Play(ToSonMode + "wait 20\nclick TryAgain\nwait 20\nclick BackMenu\n");
+        output = Play(Survive + "click PauseButton\nclick TryAgain\nwait 20\nclick BackMenu\n");
         var again = When(output, "scene Modo_Hijo loaded", 1);
         Assert.True(again > 19);
         Assert.Equal(again, When(output, "GameBrain sounds Chancla"));
