@@ -45,7 +45,7 @@ public class BotonesModoHijo : MonoBehaviour
     }
     public virtual void TryAgain()
     {
-        Time.timeScale = (float)1;
+        Time.timeScale = 1;
         // Stop also silences earlier PlayOneShot clips on this source, so only the new clip plays.
         Audio.Stop();
         Audio.PlayOneShot(Chancla);
@@ -53,7 +53,7 @@ public class BotonesModoHijo : MonoBehaviour
     }
     public virtual void BackMenu()
     {
-        Time.timeScale = (float)1;
+        Time.timeScale = 1;
         LoadingButton.SetActive(true);
         Audio.Stop();
         Audio.PlayOneShot(Chancla);
@@ -68,14 +68,14 @@ public class BotonesModoHijo : MonoBehaviour
     {
         // At timeScale 0, every Time.deltaTime timer here halts: the countdown, both spawners, and
         // ObjectMover through Time.time.
-        Time.timeScale = (float)0;
+        Time.timeScale = 0;
         PauseButton.SetActive(false);
         PlayButton.SetActive(true);
         PauseImage.SetActive(true);
     }
     public virtual void Play()
     {
-        Time.timeScale = (float)1;
+        Time.timeScale = 1;
         PauseButton.SetActive(true);
         PlayButton.SetActive(false);
         PauseImage.SetActive(false);

@@ -62,7 +62,7 @@ public class DanoHijo : MonoBehaviour
     {
         Imagen_perder.SetActive(false);
         Animacion = (Animator)GetComponent("Animator");
-        Golpes = (int)0;
+        Golpes = 0;
         Tiempo = 30;
         flag = true;
         letrero_congrats.SetActive(false);
@@ -87,13 +87,13 @@ public class DanoHijo : MonoBehaviour
         Contador.text = "Time: " + Mathf.RoundToInt(Tiempo).ToString();
         // Time ran out with fewer than 3 hits. The child moves off through Alejarse, and the end
         // buttons show at once.
-        if (Tiempo <= (int)0 && Golpes < 3 && flag == @as)
+        if (Tiempo <= 0 && Golpes < 3 && flag == @as)
         {
             flag = false;
 
             // SendMessage needs a receiver method with this name on the target object, or Unity
             // logs an error.
-            gfa.SendMessage("Cuenta", (object)flag);
+            gfa.SendMessage("Cuenta", flag);
 
             hijo.SendMessage("Alejarse");
             letrero_congrats.SetActive(true);
@@ -103,7 +103,7 @@ public class DanoHijo : MonoBehaviour
             Izquierda.SetActive(false);
             Derecha.SetActive(false);
         }
-        else if (Tiempo > (int)0 && Golpes >= 3 && flag == @as)
+        else if (Tiempo > 0 && Golpes >= 3 && flag == @as)
         {
             // Three hits while time remains. Clearing flag2 starts the Segundero delay before the
             // end screen.
@@ -134,7 +134,7 @@ public class DanoHijo : MonoBehaviour
             Segundero += Time.deltaTime;
             // RoundToInt first gives 2 at about 1.5 s. Setting flag2 back to true stops Segundero,
             // so this runs once.
-            if (Mathf.RoundToInt(Segundero) == (int)2)
+            if (Mathf.RoundToInt(Segundero) == 2)
             {
                 Imagen_perder.SetActive(true);
                 TryAgain.SetActive(true);
@@ -151,7 +151,7 @@ public class DanoHijo : MonoBehaviour
             }
         }
 
-        Distancia = (int)(Vector3.Distance(hijo.transform.position, gfa.transform.position));
+        Distancia = (int)Vector3.Distance(hijo.transform.position, gfa.transform.position);
         UnityEngine.MonoBehaviour.print(Distancia);
     }
     public virtual void OnCollisionEnter(Collision ColObj)

@@ -19,7 +19,7 @@ public class FrameSpawner : MonoBehaviour
         // seconds; resetting keeps it from firing again.
         if (Mathf.RoundToInt(contador) == 2)
         {
-            NewCuadro = (GameObject) Instantiate(Cuadro, transform.position, Quaternion.identity);
+            NewCuadro = Instantiate(Cuadro, transform.position, Quaternion.identity);
             NewCuadro.transform.Rotate(90, -90, 180);
             NewCuadro.transform.localScale = new Vector3(0.0095f, 0.01115841f, 0.01174001f);
             contador = 0;

@@ -40,18 +40,18 @@ public class HouseSpawner : MonoBehaviour
         if (flag == true)
         {
             // Integer Range excludes the upper bound, so random is 1 to 4, one value per case.
-            random = UnityEngine.Random.Range(1, (int)5);
+            random = UnityEngine.Random.Range(1, 5);
             flag = false;
         }
 
         // RoundToInt first gives 10 at about 9.5 s. Every case resets Contador and sets flag, so
         // the next frame re-rolls random.
-        if (Mathf.RoundToInt(Contador) == (int)10 && !flag)
+        if (Mathf.RoundToInt(Contador) == 10 && !flag)
         {
             switch (random)
             {
                 case 1:
-                    newCasa = (GameObject)UnityEngine.Object.Instantiate(Casa1, GetComponent<Transform>().position, Quaternion.identity);
+                    newCasa = UnityEngine.Object.Instantiate(Casa1, GetComponent<Transform>().position, Quaternion.identity);
                     // All four prefabs get the same rotation, so they must share one import
                     // orientation.
                     newCasa.transform.Rotate(-90, 0, -90);
@@ -59,19 +59,19 @@ public class HouseSpawner : MonoBehaviour
                     flag = true;
                     break;
                 case 2:
-                    newCasa = (GameObject)UnityEngine.Object.Instantiate(Casa2, GetComponent<Transform>().position, Quaternion.identity);
+                    newCasa = UnityEngine.Object.Instantiate(Casa2, GetComponent<Transform>().position, Quaternion.identity);
                     newCasa.transform.Rotate(-90, 0, -90);
                     Contador = 0;
                     flag = true;
                     break;
                 case 3:
-                    newCasa = (GameObject)UnityEngine.Object.Instantiate(Casa3, GetComponent<Transform>().position, Quaternion.identity);
+                    newCasa = UnityEngine.Object.Instantiate(Casa3, GetComponent<Transform>().position, Quaternion.identity);
                     newCasa.transform.Rotate(-90, 0, -90);
                     Contador = 0;
                     flag = true;
                     break;
                 case 4:
-                    newCasa = (GameObject)UnityEngine.Object.Instantiate(Casa4, GetComponent<Transform>().position, Quaternion.identity);
+                    newCasa = UnityEngine.Object.Instantiate(Casa4, GetComponent<Transform>().position, Quaternion.identity);
                     newCasa.transform.Rotate(-90, 0, -90);
                     Contador = 0;
                     flag = true;

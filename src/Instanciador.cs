@@ -23,10 +23,10 @@ public class Instanciador : MonoBehaviour
     {
         contador += Time.deltaTime;
 
-        if (Mathf.RoundToInt(contador) == (int)2)
+        if (Mathf.RoundToInt(contador) == 2)
         {
-            NewCuadro = (GameObject)UnityEngine.Object.Instantiate(Cuadro, GetComponent<Transform>().position, Quaternion.identity);
-            NewCuadro.transform.Rotate((int)90, (int)0, (int)90);
+            NewCuadro = UnityEngine.Object.Instantiate(Cuadro, GetComponent<Transform>().position, Quaternion.identity);
+            NewCuadro.transform.Rotate(90, 0, 90);
             // Scale is set outright, replacing the prefab's own scale.
             NewCuadro.transform.localScale = new Vector3(0.0095f, 0.01115841f, 0.01174001f);
             contador = 0;

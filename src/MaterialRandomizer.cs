@@ -14,7 +14,7 @@ public class MaterialRandomizer : MonoBehaviour
     public virtual void Start()
     {
         // Integer Range excludes 13 and gives 0 to 12, so material must hold at least 13 entries.
-        Numero = Mathf.RoundToInt((float)UnityEngine.Random.Range(0, 13));
+        Numero = Mathf.RoundToInt(UnityEngine.Random.Range(0, 13));
         rend = GetComponent<Renderer>();
         rend.enabled = true;
         rend.sharedMaterial = material[(int)Numero];

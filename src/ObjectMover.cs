@@ -44,7 +44,7 @@ public class ObjectMover : MonoBehaviour
     }
     public virtual void Alejarse()
     {
-        posicion = new Vector3((float)(-20.71f), (float)7.143f, (float)(91));
+        posicion = new Vector3(-20.71f, 7.143f, 91);
         NewPosition();
     }
     public virtual void Main()

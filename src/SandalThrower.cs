@@ -42,7 +42,7 @@ public class SandalThrower : MonoBehaviour
         if (Input.GetMouseButtonDown(0) && Mathf.RoundToInt(contador) >= 2)
         {
             BrazoAnimacion.Play("TirarChPlayer");
-            NewChancla = (GameObject) Instantiate(Chancla, ChanclaPosicion.transform.position, Quaternion.identity);
+            NewChancla = Instantiate(Chancla, ChanclaPosicion.transform.position, Quaternion.identity);
             // Force scales with the unnormalized ray direction, a unit vector, so the push is
             // always 1250 along the mouse ray.
             NewChancla.GetComponent<Rigidbody>().AddForce(ray.direction * 1250);
@@ -51,9 +51,9 @@ public class SandalThrower : MonoBehaviour
             flag = false;
             // flag is passed boxed, so assignments inside IA_Hijo never change this field; it
             // stays false after a throw.
-            IA_Hijo((object) flag);
+            IA_Hijo(flag);
             // Each thrown sandal is removed 3 seconds after spawning.
-            Destroy((Object) NewChancla, (float) 3);
+            Destroy(NewChancla, 3);
         }
     }
 
@@ -80,7 +80,7 @@ public class SandalThrower : MonoBehaviour
         {
             flag = true;
             NumeroRandom = Random.Range(-1, 2);
-            print((object) NumeroRandom);
+            print(NumeroRandom);
             // A repeat of the previous pick is flipped: 1 becomes -1, -1 becomes 1, and 0 becomes
             // 1, so two centre clicks never give the same move.
             if (NumeroRandom2 == NumeroRandom)

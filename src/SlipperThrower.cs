@@ -22,8 +22,8 @@ public class SlipperThrower : MonoBehaviour
     public virtual void Tirando_Chancla()
     {
         direccion = Mira.transform.position - gfa.transform.position;
-        newChancla = (GameObject)UnityEngine.Object.Instantiate(Chancla, gfa.transform.position, Quaternion.identity);
-        newChancla.GetComponent<Rigidbody>().AddForce(direccion * (float)150);
+        newChancla = UnityEngine.Object.Instantiate(Chancla, gfa.transform.position, Quaternion.identity);
+        newChancla.GetComponent<Rigidbody>().AddForce(direccion * 150);
     }
     public virtual void Main()
     {
