@@ -76,9 +76,7 @@ public class DanoHijo : MonoBehaviour
     }
     public virtual void Update()
     {
-        bool @as = true;
-
-        if (flag == @as)
+        if (flag)
         {
             Tiempo -= Time.deltaTime;
         }
@@ -87,7 +85,7 @@ public class DanoHijo : MonoBehaviour
         Contador.text = "Time: " + Mathf.RoundToInt(Tiempo).ToString();
         // Time ran out with fewer than 3 hits. The child moves off through Alejarse, and the end
         // buttons show at once.
-        if (Tiempo <= 0 && Golpes < 3 && flag == @as)
+        if (Tiempo <= 0 && Golpes < 3 && flag)
         {
             flag = false;
 
@@ -103,7 +101,7 @@ public class DanoHijo : MonoBehaviour
             Izquierda.SetActive(false);
             Derecha.SetActive(false);
         }
-        else if (Tiempo > 0 && Golpes >= 3 && flag == @as)
+        else if (Tiempo > 0 && Golpes >= 3 && flag)
         {
             // Three hits while time remains. Clearing flag2 starts the Segundero delay before the
             // end screen.
@@ -115,7 +113,7 @@ public class DanoHijo : MonoBehaviour
             Derecha.SetActive(false);
             hijo.SendMessage("Centro");
         }
-        else if (Tiempo == 0 && Golpes == 3 && flag == @as)
+        else if (Tiempo == 0 && Golpes == 3 && flag)
         {
             // Reached only at exactly zero time with exactly 3 hits, a case the two branches above
             // leave out.

@@ -31,13 +31,11 @@ public class HouseSpawner2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		//Variable para verificar
-		bool Verdadero = true;
-		if(flag2 == Verdadero){
+		if(flag2){
 			Contador += Time.deltaTime;
 		}
 		//Se verifica que flag esté en true
-		if(flag == Verdadero){
+		if(flag){
 			
 			// The int overload excludes the upper bound, so random is 5 to 8, one value per
 			// prefab.

@@ -57,8 +57,7 @@ public class MoverJugador : MonoBehaviour {
 	
 	void Derecha(){
 		//mueve al hijo hacia la derecha
-		bool flag2 = true;
-		if(flag == flag2){//Verifica si flag es true
+		if(flag){//Verifica si flag es true
 			posicion = new Vector3(2.25f, 0, 6.58f);
 			NewPosition();
 		}
@@ -66,8 +65,7 @@ public class MoverJugador : MonoBehaviour {
 	
 	void Centro(){
 		//mueve al hijo hacia el centro
-		bool flag2 = true;
-		if(flag == flag2){
+		if(flag){
 			posicion = new Vector3(4.12f, 0, 6.58f);
 			NewPosition();
 		}
@@ -75,8 +73,7 @@ public class MoverJugador : MonoBehaviour {
 	
 	void Izquierda(){
 		//mueve al hijo hacia la izquierda
-		bool flag2 = true;
-		if(flag == flag2){
+		if(flag){
 			posicion = new Vector3(5.61f, 0, 6.58f);
 			NewPosition();
 		}

@@ -27,30 +27,26 @@ public class Punteriagfa : MonoBehaviour {
 			//Se inidica que la posición del foco en X sólo va a poder moverse entre el 20% y 90% de la pantalla, y en Y entre el 30% y 80%
 			//Sobrepasar esos límites hace que se trabe el movimiento en el borde que se haya llegado, esto sucede en ambos axis
 			if(transform.position.x < (Screen.width*0.2f)){
-      				float yy;
      				// The else-if chain corrects only one edge per frame. When x and y are both
      				// out, y is corrected on a later frame. A width of 1000 keeps x between 200
      				// and 900.
      				var Pos = transform.position;
-     				Pos.x = yy = (Screen.width*0.2f);
+     				Pos.x = Screen.width*0.2f;
      				transform.position = Pos;
      			}
      			else if(transform.position.x > (Screen.width*0.9f)){
-      				float yy ;
      				var Pos = transform.position;
-     				Pos.x = yy = (Screen.width*0.9f);
+     				Pos.x = Screen.width*0.9f;
      				transform.position = Pos;
      			}
      			else if(transform.position.y < (Screen.height*0.3f)){
-      				float yy;
      				var Pos = transform.position;
-     				Pos.y = yy = (Screen.height*0.3f);
+     				Pos.y = Screen.height*0.3f;
      				transform.position = Pos;
      			}
      			else if(transform.position.y > (Screen.height*0.8f)){
-      				float yy;
      				var Pos = transform.position;
-     				Pos.y = yy = (Screen.height*0.8f);
+     				Pos.y = Screen.height*0.8f;
      				transform.position = Pos;
      			}
 	}

@@ -33,9 +33,7 @@ public class SandalThrower : MonoBehaviour
     public void Update()
     {
         contador += Time.deltaTime;
-        Ray ray;
-        ray = default(Ray);
-        ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         Debug.DrawRay(ray.origin, ray.direction * 100, Color.red);
         // The cooldown rounds contador, so a throw is allowed once about 1.5 seconds have passed,
         // not a full 2.

@@ -27,14 +27,12 @@ public class SlipperThrower2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		//Bool que define si el flag es verdadero, cierto
-		bool Verdadero = true;
-		if(flag == Verdadero){
+		if(flag){
 			Segundero += Time.deltaTime;//Segundero enumera los segundos mientras se ejecuta el juego
-			if(Mathf.RoundToInt(Segundero) == 5 && flag == Verdadero)//Se toma la variable segundero como entero y se revisa si es igual a 5
+			if(Mathf.RoundToInt(Segundero) == 5 && flag)//Se toma la variable segundero como entero y se revisa si es igual a 5
 							//Tambien se verifica si el flag es true antes
 			avisador.SetActive(true);//Se activa la imagen 
-			if(Mathf.RoundToInt(Segundero) == 6 && flag == Verdadero){//Se toma la variable segundero como entero y se revisa si es igual a 6
+			if(Mathf.RoundToInt(Segundero) == 6 && flag){//Se toma la variable segundero como entero y se revisa si es igual a 6
 							//Tambien se verifica si el flag es true antes
 				//Se activa la animacion de tirar
 				animarPersonaje.Play("Tirar");

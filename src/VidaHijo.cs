@@ -59,8 +59,7 @@ public class VidaHijo : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool verdad = true;//Variable que se verifica constantemente
-		if(flag == verdad){
+		if(flag){
 			Tiempo -= Time.deltaTime;//Se serán descontados segundos en tiempo real
 		}
 		
@@ -69,7 +68,7 @@ public class VidaHijo : MonoBehaviour {
 		
 		Hits.text = "Hits: " + Golpes;//Lo convierte a string pero no es necesario redondearlo porque es entero
 		// Needs exactly 5 hits. flag turns false inside, so this block runs only once.
-		if(Golpes == 5 && Tiempo >0 && flag == verdad){//Si le ha logrado dar los 5 golpes al hijo antes de que se le acabe el tiempo
+		if(Golpes == 5 && Tiempo >0 && flag){//Si le ha logrado dar los 5 golpes al hijo antes de que se le acabe el tiempo
 			Animacion.Play("HijoLLorando");
 			Brazogfa.SendMessage("Parar_Animacion");//Se envia mensaje al script del brazo de la gfa para parar de tirar chancla
 			Hijo.SendMessage("Mover_Centro");//Se envia mensaje para retornar al hijo al centro 
@@ -100,7 +99,7 @@ public class VidaHijo : MonoBehaviour {
 		}
 		
 		//El hijo escapo
-		if(Tiempo <= 0 && Golpes < 5 && flag2 == verdad){
+		if(Tiempo <= 0 && Golpes < 5 && flag2){
 			Hijo.SendMessage("Mover_Centro");//Manda mensaje al script de hijo devolviendo a su puesto
 			Hijo.SendMessage("Alejarse");//Envía un mensaje para que se aleje
 			contador.text= " 0";//Deja en 0 los segundos que se descontaron

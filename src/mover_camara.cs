@@ -19,10 +19,9 @@ public class mover_camara : MonoBehaviour
 
     public void Update()
     {
-        var flag1 = true;
         // Holding one key clears the other three flags, so only the first pressed direction plays
         // until a key is released.
-        if (Input.GetKey("w") && se_puede_pulsar_w == flag1)
+        if (Input.GetKey("w") && se_puede_pulsar_w)
         {
             Caminando();
             se_puede_pulsar_s = false;
@@ -38,7 +37,7 @@ public class mover_camara : MonoBehaviour
             timer = 0;
         }
 
-        if (Input.GetKey("s") && se_puede_pulsar_s == flag1)
+        if (Input.GetKey("s") && se_puede_pulsar_s)
         {
             Caminando();
             se_puede_pulsar_w = false;
@@ -52,7 +51,7 @@ public class mover_camara : MonoBehaviour
             timer = 0;
         }
 
-        if (Input.GetKey("a") && se_puede_pulsar_a == flag1)
+        if (Input.GetKey("a") && se_puede_pulsar_a)
         {
             Caminando();
             se_puede_pulsar_s = false;
@@ -66,7 +65,7 @@ public class mover_camara : MonoBehaviour
             timer = 0;
         }
 
-        if (Input.GetKey("d") && se_puede_pulsar_d == flag1)
+        if (Input.GetKey("d") && se_puede_pulsar_d)
         {
             Caminando();
             se_puede_pulsar_s = false;
