@@ -12,7 +12,7 @@ public class SandalThrower : MonoBehaviour
     private float contador;
     private bool flag;
     private int NumeroRandom;
-    private int NumeroRandom2;
+    private int NumeroRandomAnterior;
     public GameObject Hijo;
     private Vector3 HijoPosicion;
     private int Auxiliar;
@@ -57,21 +57,21 @@ public class SandalThrower : MonoBehaviour
 
     public object IA_Hijo(object flag)
     {
-        object as0 = null;
+        object resultado = null;
         // Clicks left of screen centre move Hijo right, clicks right of centre move it left.
         if (!(Input.mousePosition.x >= Screen.width * 0.5f) &&
             Boo.Lang.Runtime.RuntimeServices.EqualityOperator(flag, false))
         {
             Hijo.SendMessage("Mover_Derecha");
             flag = true;
-            as0 = flag;
+            resultado = flag;
         }
         else if (!(Input.mousePosition.x <= Screen.width * 0.5f) &&
                  Boo.Lang.Runtime.RuntimeServices.EqualityOperator(flag, false))
         {
             Hijo.SendMessage("Mover_Izquierda");
             flag = true;
-            as0 = flag;
+            resultado = flag;
         }
         else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(flag, false) &&
                  Input.mousePosition.x == Screen.width * 0.5f)
@@ -81,7 +81,7 @@ public class SandalThrower : MonoBehaviour
             print(NumeroRandom);
             // A repeat of the previous pick is flipped: 1 becomes -1, -1 becomes 1, and 0 becomes
             // 1, so two centre clicks never give the same move.
-            if (NumeroRandom2 == NumeroRandom)
+            if (NumeroRandomAnterior == NumeroRandom)
             {
                 NumeroRandom *= -1;
                 if (NumeroRandom == 0)
@@ -94,11 +94,11 @@ public class SandalThrower : MonoBehaviour
                 Hijo.SendMessage("Mover_Izquierda");
             else if (NumeroRandom == 0)
                 Hijo.SendMessage("Mover_Centro");
-            NumeroRandom2 = NumeroRandom;
-            as0 = flag;
+            NumeroRandomAnterior = NumeroRandom;
+            resultado = flag;
         }
 
-        return as0;
+        return resultado;
     }
 
     public void Parar_Animacion()
