@@ -150,7 +150,7 @@ public class DanoHijo : MonoBehaviour
         }
 
         Distancia = (int)Vector3.Distance(hijo.transform.position, gfa.transform.position);
-        UnityEngine.MonoBehaviour.print(Distancia);
+        print(Distancia);
     }
     public virtual void OnCollisionEnter(Collision ColObj)
     {
@@ -161,7 +161,7 @@ public class DanoHijo : MonoBehaviour
             GetComponent<AudioSource>().PlayOneShot(OuchSound);
             Animacion.Play("DanoHijo");
             GetComponent<AudioSource>().PlayOneShot(ChanclaSound);
-            UnityEngine.Object.Destroy(ColObj.gameObject);
+            Destroy(ColObj.gameObject);
             Golpes++;
             gfa.SendMessage("Gfa_Feliz");
         }

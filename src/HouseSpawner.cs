@@ -51,7 +51,7 @@ public class HouseSpawner : MonoBehaviour
             switch (random)
             {
                 case 1:
-                    newCasa = UnityEngine.Object.Instantiate(Casa1, GetComponent<Transform>().position, Quaternion.identity);
+                    newCasa = Instantiate(Casa1, transform.position, Quaternion.identity);
                     // All four prefabs get the same rotation, so they must share one import
                     // orientation.
                     newCasa.transform.Rotate(-90, 0, -90);
@@ -59,19 +59,19 @@ public class HouseSpawner : MonoBehaviour
                     flag = true;
                     break;
                 case 2:
-                    newCasa = UnityEngine.Object.Instantiate(Casa2, GetComponent<Transform>().position, Quaternion.identity);
+                    newCasa = Instantiate(Casa2, transform.position, Quaternion.identity);
                     newCasa.transform.Rotate(-90, 0, -90);
                     Contador = 0;
                     flag = true;
                     break;
                 case 3:
-                    newCasa = UnityEngine.Object.Instantiate(Casa3, GetComponent<Transform>().position, Quaternion.identity);
+                    newCasa = Instantiate(Casa3, transform.position, Quaternion.identity);
                     newCasa.transform.Rotate(-90, 0, -90);
                     Contador = 0;
                     flag = true;
                     break;
                 case 4:
-                    newCasa = UnityEngine.Object.Instantiate(Casa4, GetComponent<Transform>().position, Quaternion.identity);
+                    newCasa = Instantiate(Casa4, transform.position, Quaternion.identity);
                     newCasa.transform.Rotate(-90, 0, -90);
                     Contador = 0;
                     flag = true;

@@ -25,7 +25,7 @@ public class Instanciador : MonoBehaviour
 
         if (Mathf.RoundToInt(contador) == 2)
         {
-            NewCuadro = UnityEngine.Object.Instantiate(Cuadro, GetComponent<Transform>().position, Quaternion.identity);
+            NewCuadro = Instantiate(Cuadro, transform.position, Quaternion.identity);
             NewCuadro.transform.Rotate(90, 0, 90);
             // Scale is set outright, replacing the prefab's own scale.
             NewCuadro.transform.localScale = new Vector3(0.0095f, 0.01115841f, 0.01174001f);

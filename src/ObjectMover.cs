@@ -21,13 +21,13 @@ public class ObjectMover : MonoBehaviour
     private float fracjourney;
     public virtual void Start()
     {
-        posicion = GetComponent<Transform>().position;
+        posicion = transform.position;
         NewPosition();
     }
     public virtual void Update()
     {
         distCovered = (Time.time - startTime);
-        if (!(journeyLength <= 0))
+        if (journeyLength > 0)
         {
             fracjourney = distCovered / journeyLength;
             // Lerp clamps at 1, so a 16-unit trip snaps onto the target after 2 s. A zero length
@@ -35,12 +35,12 @@ public class ObjectMover : MonoBehaviour
             fracjourney *= 8;
         }
 
-        GetComponent<Transform>().position = Vector3.Lerp(GetComponent<Transform>().position, posicion, fracjourney * Time.timeScale);
+        transform.position = Vector3.Lerp(transform.position, posicion, fracjourney * Time.timeScale);
     }
     public virtual void NewPosition()
     {
         startTime = Time.time;
-        journeyLength = Vector3.Distance(GetComponent<Transform>().position, posicion);
+        journeyLength = Vector3.Distance(transform.position, posicion);
     }
     public virtual void Alejarse()
     {

@@ -17,10 +17,6 @@ public class SandalThrower : MonoBehaviour
     private Vector3 HijoPosicion;
     private int Auxiliar;
 
-    public SandalThrower()
-    {
-    }
-
     public void Start()
     {
         BrazoAnimacion = (Animator) GetComponent("Animator");
@@ -59,14 +55,14 @@ public class SandalThrower : MonoBehaviour
     {
         object resultado = null;
         // Clicks left of screen centre move Hijo right, clicks right of centre move it left.
-        if (!(Input.mousePosition.x >= Screen.width * 0.5f) &&
+        if (Input.mousePosition.x < Screen.width * 0.5f &&
             Boo.Lang.Runtime.RuntimeServices.EqualityOperator(flag, false))
         {
             Hijo.SendMessage("Mover_Derecha");
             flag = true;
             resultado = flag;
         }
-        else if (!(Input.mousePosition.x <= Screen.width * 0.5f) &&
+        else if (Input.mousePosition.x > Screen.width * 0.5f &&
                  Boo.Lang.Runtime.RuntimeServices.EqualityOperator(flag, false))
         {
             Hijo.SendMessage("Mover_Izquierda");

@@ -22,7 +22,7 @@ public class SlipperThrower : MonoBehaviour
     public virtual void Tirando_Chancla()
     {
         direccion = Mira.transform.position - gfa.transform.position;
-        newChancla = UnityEngine.Object.Instantiate(Chancla, gfa.transform.position, Quaternion.identity);
+        newChancla = Instantiate(Chancla, gfa.transform.position, Quaternion.identity);
         newChancla.GetComponent<Rigidbody>().AddForce(direccion * 150);
     }
     public virtual void Main()

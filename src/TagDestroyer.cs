@@ -13,7 +13,7 @@ public class TagDestroyer : MonoBehaviour
     {
         if (colObj.gameObject.tag == "ksa")
         {
-            UnityEngine.Object.Destroy(colObj.gameObject);
+            Destroy(colObj.gameObject);
         }
     }
     public virtual void Main()

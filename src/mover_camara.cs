@@ -86,8 +86,8 @@ public class mover_camara : MonoBehaviour
     public void Caminando()
     {
         timer += Time.deltaTime;
-        if (!(timer >= 1)) GetComponent<Animation>().Play(string.Empty);
-        if (!(timer <= 1)) GetComponent<Animation>().Play(string.Empty);
-        if (!(timer < 2)) timer = 0;
+        if (timer < 1) GetComponent<Animation>().Play(string.Empty);
+        if (timer > 1) GetComponent<Animation>().Play(string.Empty);
+        if (timer >= 2) timer = 0;
     }
 }
